@@ -91,11 +91,11 @@ public class Mission_Status : MonoBehaviour {
 			
 			
 			if(Application.loadedLevelName=="Level1"){
-				PlayerPrefs.SetInt("g2",1);
+				PlayerPrefs.SetInt("Level1",1);
 			}else if(Application.loadedLevelName=="Level2"){
-				PlayerPrefs.SetInt("g3",1);
+				PlayerPrefs.SetInt("Level2",1);
 			}else if(Application.loadedLevelName=="Level3"){
-				PlayerPrefs.SetInt("g4",1);
+				PlayerPrefs.SetInt("Level3",1);
 			}else{
 				
 			}
