@@ -20,7 +20,6 @@ namespace UnityEngine
 		public static void Load(string level)
 		{
 			objects.Clear();
-			doomed.Clear();
 			next = null;
 			Application.loadedLevelName = level;
 			Application.loadedLevel = Array.IndexOf(Levels, level);
