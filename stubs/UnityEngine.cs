@@ -32,6 +32,7 @@ namespace UnityEngine
 			held = new HashSet<string>(keysHeld);
 			Time.deltaTime = deltaTime * Time.timeScale;
 			Time.time += Time.deltaTime;
+			Time.frameCount++;
 			foreach (string message in new[] { "Start", "Update", "OnGUI" })
 				foreach (GameObject go in objects.ToList())
 					foreach (Component c in go.components.ToList())
@@ -189,6 +190,7 @@ namespace UnityEngine
 	public static class Time
 	{
 		public static float time, deltaTime, timeScale = 1;
+		public static int frameCount;
 	}
 
 	public enum KeyCode { Escape }

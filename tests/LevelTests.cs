@@ -99,6 +99,8 @@ public class LevelTests
 		Assert.Equal(29.6f, chaser.transform.position.z, 3);
 		Assert.True(chaser.GetComponent<Animation>().IsPlaying("run"));
 		chaser.transform.position = new Vector3(0, 0, 4);
+		// A second attacker still counts down once a frame.
+		GameObject.Instantiate(chaser, chaser.transform.position, chaser.transform.rotation);
 		Frame();
 		Assert.True(chaser.GetComponent<Animation>().IsPlaying(attack));
 		Engine.Frame(8.5f);

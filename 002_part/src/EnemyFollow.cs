@@ -23,6 +23,7 @@ public class EnemyFollow : MonoBehaviour
 	/// scene load.
 	/// </summary>
 	public static float timesec= 10f;
+	static int tickedFrame;
 	public Texture2D pwrimg;
 
 	void Start (){
@@ -31,7 +32,8 @@ public class EnemyFollow : MonoBehaviour
 	}
 	void Update ()
 	{
-	if(blood == true){
+	if(blood == true && tickedFrame != Time.frameCount){
+		tickedFrame = Time.frameCount;
 		timesec -= Time.deltaTime;
 		print(timesec);
 		// Fails at 1 rather than 0: from 10, an unbroken bite ends the level after about 9

@@ -23,6 +23,7 @@ public class LionFollow : MonoBehaviour
 	/// scene load.
 	/// </summary>
 	public static float timesec= 10f;
+	static int tickedFrame;
 	public Texture2D pwrimg;
 
 	void Start (){
@@ -31,7 +32,8 @@ public class LionFollow : MonoBehaviour
 	}
 	void Update ()
 	{
-	if(blood == true){
+	if(blood == true && tickedFrame != Time.frameCount){
+		tickedFrame = Time.frameCount;
 		timesec -= Time.deltaTime;
 		print(timesec);
 		// Trips at 1, not 0, so an unbroken bite from 10 ends the level in about 9 seconds.
