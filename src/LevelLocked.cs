@@ -11,9 +11,9 @@ public class LevelLocked : MonoBehaviour {
 	void Start () {
 	
 		// Find skips inactive objects, so these overlays must start active.
-		Level2 = (GameObject)GameObject.Find("Level2Locked");
-		Level3 = (GameObject)GameObject.Find("Level3Locked");
-		Level4 = (GameObject)GameObject.Find("Level4Locked");
+		Level2 = GameObject.Find("Level2Locked");
+		Level3 = GameObject.Find("Level3Locked");
+		Level4 = GameObject.Find("Level4Locked");
 		
 	}
 	

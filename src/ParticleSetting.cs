@@ -25,17 +25,14 @@ public class ParticleSetting : MonoBehaviour
 		gameObject.transform.position = gameObject.transform.position + PositionOffset;
 		if(RandomRotation)
 		{
-			float randomX = UnityEngine.Random.rotation.x;
 			Quaternion rotation = gameObject.transform.rotation;
-			rotation.x = randomX;
+			rotation.x = UnityEngine.Random.rotation.x;
 			gameObject.transform.rotation = rotation;
-			float randomY = UnityEngine.Random.rotation.y;
 			rotation = gameObject.transform.rotation;
-			rotation.y = randomY;
+			rotation.y = UnityEngine.Random.rotation.y;
 			gameObject.transform.rotation = rotation;
-			float randomZ = UnityEngine.Random.rotation.z;
 			rotation = gameObject.transform.rotation;
-			rotation.z = randomZ;
+			rotation.z = UnityEngine.Random.rotation.z;
 			gameObject.transform.rotation = rotation;
 		}
 	}
@@ -47,7 +44,7 @@ public class ParticleSetting : MonoBehaviour
 		{
 			if(SpawnEnd)
 			{
-				var go = Instantiate(SpawnEnd,transform.position,transform.rotation) as GameObject;
+				Instantiate(SpawnEnd,transform.position,transform.rotation);
 			}
 			Destroy(this.gameObject);
 		}
