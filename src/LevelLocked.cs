@@ -2,18 +2,18 @@ using UnityEngine;
 
 public class LevelLocked : MonoBehaviour {
 
-	private GameObject Level2;
-	private GameObject Level3;
-	private GameObject Level4;
+	private GameObject Level2Locked;
+	private GameObject Level3Locked;
+	private GameObject Level4Locked;
 	
 	
 	// Use this for initialization
 	void Start () {
 	
 		// Find skips inactive objects, so these overlays must start active.
-		Level2 = GameObject.Find("Level2Locked");
-		Level3 = GameObject.Find("Level3Locked");
-		Level4 = GameObject.Find("Level4Locked");
+		Level2Locked = GameObject.Find("Level2Locked");
+		Level3Locked = GameObject.Find("Level3Locked");
+		Level4Locked = GameObject.Find("Level4Locked");
 		
 	}
 	
@@ -21,13 +21,13 @@ public class LevelLocked : MonoBehaviour {
 	void Update () {
 		// Level N saved as 1 hides the lock over level N+1.
 		if(PlayerPrefs.GetInt("Level1")== 1){
-			 Level2.SetActive(false);
+			 Level2Locked.SetActive(false);
 		}	
 		if(PlayerPrefs.GetInt("Level2")== 1){
-			 Level3.SetActive(false);
+			 Level3Locked.SetActive(false);
 		}		
 		if(PlayerPrefs.GetInt("Level3")== 1){
-			 Level4.SetActive(false);
+			 Level4Locked.SetActive(false);
 		}
 	
 	}
