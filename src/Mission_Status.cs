@@ -6,7 +6,7 @@ public class Mission_Status : MonoBehaviour {
 	
 	public string Mission_Status_Message;
 	bool Status_failed = false;
-	bool Status_pasued = false;
+	bool Status_paused = false;
 	bool Status_cleared = false;
 	
 	public GameObject PannelSuccess;
@@ -30,7 +30,7 @@ public class Mission_Status : MonoBehaviour {
 		// Time.timeScale survives scene loads, so a replay after a freeze would start frozen
 		// without this.
 		Time.timeScale = 1;
-		Status_failed = Status_pasued = Status_cleared = false;
+		Status_failed = Status_paused = Status_cleared = false;
 		// These statics outlive scene loads; stale true values would end the new level at once.
 		Timer.Times_up = false;
 		Score.level_cleared = false;
@@ -65,15 +65,15 @@ public class Mission_Status : MonoBehaviour {
 			print("backspace");
 			Mission_Status_Message = "Game Paused!";
 			
-			Status_pasued = !Status_pasued;
+			Status_paused = !Status_paused;
 			
-			if(Status_pasued){
+			if(Status_paused){
 				inputDisable();
 				GetComponent<AudioSource>().Stop();
 				Time.timeScale = 0;
 			}
 			
-			if(!Status_pasued){
+			if(!Status_paused){
 				inputEnable();
 				Time.timeScale = 1;
 				GetComponent<AudioSource>().Play();
@@ -123,7 +123,7 @@ public class Mission_Status : MonoBehaviour {
 			PannelSuccess.SetActive(false);
 			pannelHandler++;
 			
-		}else if(Status_pasued){
+		}else if(Status_paused){
 			
 		}
 		
@@ -174,7 +174,7 @@ public class Mission_Status : MonoBehaviour {
 		Application.LoadLevel( "LevelSelections" );
 	}
 	/// <summary>
-	/// Restores time and hides panels only; Status_pasued and player input stay unchanged.
+	/// Restores time and hides panels only; Status_paused and player input stay unchanged.
 	/// </summary>
 	public void Resume(){
 		Time.timeScale = 1;
